@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class ModeSwap : MenuButton {
+	
+	public string[] modesStrings;
+	int id; 
+	
+	void Start () {
+		// Needs at least one entry in modesStrings, or indexing throws.
+		GetComponent<TextSwap>().Swap(modesStrings[id]);
+		GetId();
+		SetText();
+	}
+	void Update () {
+	}
+	
+	void IterId()
+	{
+		// With three strings, ids run 0, 1, 2, 0.
+		id = (id +1) % modesStrings.Length;
+	}
+	
+	public int GetId()
+	{
+		return id = 0;
+	}
+	
+	public void SetText()
+	{
+		GetComponent<TextSwap>().Swap(modesStrings[id]);
+	}
+	
+	public override void OnTouch()
+	{
+		Debug.Log("+++ ModeSwap");
+		GetId();
+		SetText();
+		
+		ChooseLevel[] buttons = FindObjectsOfType(typeof(ChooseLevel)) as ChooseLevel[];
+		
+		EventDispatcherMainMenu.Instance.OnShow(666); 
+		
+	}
+	
+	
+}
