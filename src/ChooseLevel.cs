@@ -62,7 +62,7 @@ public class ChooseLevel : MonoBehaviour, Stuff.IDelegateForButton {
 
 
 			// POSITIONS
-			if(level.Available && GameplayManager.Instance.type == GameplayManager.Type.CareerMode){
+			if(level.Available && GameplayManager.Instance.type == GameplayManager.GameplayMode.TIME_ATACK){
 				leaderBoardText.gameObject.SetActive(true);
 				border.gameObject.SetActive(true);
 			}else{

@@ -10,7 +10,8 @@ public enum ItemType
     CAR_UPGRADE,
     CAR,
     RIM_GROUP,
-    SPOILER
+    SPOILER,
+    RIM_SIZE
 }
 
 [System.Serializable]

@@ -4,6 +4,8 @@ public enum ControlType
 {
     ACCEL,
     BUTTONS,
+    HARD,
+    NORMAL,
 }
 public class TouchSteering : SingletonBehaviour<TouchSteering> {
 	

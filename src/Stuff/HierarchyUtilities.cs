@@ -3,13 +3,13 @@ using System.Collections.Generic;
 
 namespace Stuff
 {
-public class HierarchyUtilities
+public static class HierarchyUtilities
 {
     /// <summary>
     /// Walks upward and returns the first ancestor carrying a T, skipping obj itself; returns null
     /// once the root is passed.
     /// </summary>
-    public static Component Get_From_Parents<T>(GameObject obj)
+    public static T Get_From_Parents<T>(this GameObject obj) where T : Component
     {
         Transform parent = obj.transform;
         while (true)
@@ -21,21 +21,21 @@ public class HierarchyUtilities
             
             // GetComponent is called twice on a hit; the first call only tests for presence.
             if (parent.GetComponent(typeof(T)))
-                return parent.GetComponent(typeof(T));
+                return parent.GetComponent(typeof(T)) as T;
         }
     }
     /// <summary>
     /// Scans every child of obj's parent, obj included, so a T on obj itself can be returned. obj
     /// must have a parent.
     /// </summary>
-    public static Component Get_From_Brotherhood<T>(GameObject obj)
+    public static T Get_From_Brotherhood<T>(this GameObject obj) where T : Component
     {
         Transform parent = obj.transform.parent;
         for (int i = 0; i < parent.childCount; i++)
         {
             GameObject brother = parent.GetChild(i).gameObject;
             if (brother.GetComponent(typeof(T)))
-                return brother.GetComponent(typeof(T));
+                return brother.GetComponent(typeof(T)) as T;
         }
         return null;
     }

@@ -1,0 +1,5 @@
+public enum CarParametrsButtonType
+{
+    Increse,
+    Decrese,
+}

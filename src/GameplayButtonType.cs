@@ -1,0 +1,9 @@
+public enum GameplayButtonType
+{
+    PLAY_AND_TUTORIAL,
+    PLAY,
+    DONTSHOW,
+    PAUSE,
+    EXIT,
+    SUMMARY,
+}

@@ -1,0 +1,5 @@
+public enum ItemAmountType
+{
+    money,
+    bullet_time,
+}

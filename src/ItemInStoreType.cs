@@ -1,0 +1,4 @@
+public enum ItemInStoreType
+{
+    money,
+}

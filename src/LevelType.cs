@@ -1,0 +1,7 @@
+public enum LevelType
+{
+    DriftBurner,
+    DriftParking,
+    Track,
+    Tutorial,
+}

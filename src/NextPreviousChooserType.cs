@@ -1,0 +1,5 @@
+public enum NextPreviousChooserType
+{
+    NEXT,
+    PREVIOUS,
+}
