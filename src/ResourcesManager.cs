@@ -9,7 +9,7 @@ public class ResourcesManager : ResourcesData
 
 	#region Events
 
-	string url = "http://remote-config.example/getdata";
+	public string url = "http://remote-config.example/getdata";
 
 	void Awake()
 	{

@@ -149,7 +149,7 @@ public class TouchSteering : SingletonBehaviour<TouchSteering> {
 	}
 
 	void ComputeStearValue(Vector3 point){
-        steering = true;
+        this.steering = true;
 		Vector3 middle = (arrowMax.position+arrowMin.position)*0.5f;
 		float multiplier = 0;
 		// +1 when nearer arrowMax, -1 when nearer arrowMin or equally far.

@@ -91,6 +91,7 @@ namespace UnityEngine
 
     public class Font : Object { }
 
+    [RequireComponent(typeof(MeshRenderer))]
     public class TextMesh : Component
     {
         public string text = "";

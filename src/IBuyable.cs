@@ -1,0 +1,7 @@
+/// <summary>
+/// An item the player can buy with cash.
+/// </summary>
+public interface IBuyable
+{
+	bool Buy();
+}
