@@ -274,6 +274,8 @@ public class Scene
 		easter.egg = Obj("Easter Egg", easter.gameObject);
 		BloonOnCameraMove bloom = Add<BloonOnCameraMove>("BloonOnCameraMove", root);
 		bloom.Vinete_Gameplay = Obj("Vinete Gameplay", bloom.gameObject);
+		Add<MeshRenderer>(bloom.Vinete_Gameplay);
+		Add<ChangeIntensityToMax>(bloom.Vinete_Gameplay).tint = true;
 		bloom.Vinete_MainMenu = Obj("Vinete MainMenu", bloom.gameObject);
 		Add<CarMain>("CarMain", root);
 		Add<AccleSteering>("AccleSteering", root);
@@ -343,10 +345,16 @@ public class Scene
 		counter.minutes = Label("Offer Minutes", mainPanel, "00");
 		counter.seconds = Label("Offer Seconds", mainPanel, "00");
 		counter.hours.transform.parent = counter.minutes.transform.parent = counter.seconds.transform.parent = offer.transform;
+		// Anchored to the main menu, which shows the offer again each time it opens, so the offer checks its sale then.
+		ShowHideInMenu offerAnchor = Add<ShowHideInMenu>("Offer Anchor", mainPanel);
+		offerAnchor.transform.position = offer.transform.position;
+		offerAnchor.transform.localScale = offer.transform.localScale;
+		offerAnchor.ObjectsToAnchor = new[] { offer.gameObject };
 		ShowBonus bonus = Add<ShowBonus>("Bonus", mainPanel);
 		bonus.objects_to_show_on_bonus = new[] { Label("Bonus On", bonus.gameObject, "BONUS +30%").gameObject };
 		bonus.objects_to_hide_on_bonus = new[] { Label("Bonus Off", bonus.gameObject, "GET BONUS").gameObject };
 		MoreGames(mainPanel);
+		Add<CarAttractor>("Car Attractor", mainPanel);
 
 		// The offer window, in front of the notifications' camera.
 		menu = notification.gameObject;
@@ -372,7 +380,8 @@ public class Scene
 		Back<ChangeCameraMenu>(startPanel).back = true;
 
 		menu = tip.gameObject;
-		Label("Tip Text", tipPanel, "TIP: DRIFT LONGER FOR MORE POINTS");
+		SlideShow tips = Add<SlideShow>("Tips", tipPanel);
+		tips.SlideShowObjects = new[] { Label("Tip Text", tips.gameObject, "TIP: DRIFT LONGER FOR MORE POINTS").gameObject, Label("Tip Text 2", tips.gameObject, "TIP: BULLET TIME SLOWS THE CLOCK").gameObject };
 		Button<GameplayButton>("Tip Go", tipPanel, "GO").type = GameplayButtonType.PLAY_AND_TUTORIAL;
 
 		menu = tutorial.gameObject;
@@ -556,11 +565,24 @@ public class Scene
 		Timer timer = Add<Timer>(Place("Timer", hud));
 		Add<MeshSpoot>(timer.gameObject);
 		Add<MeshRenderer>(timer.gameObject);
-		TimeTip timeTip = Add<TimeTip>(Label("Time Tip", hud, "HURRY UP!").gameObject);
-		timeTip.cursors = new[] { Label("Time Tip Cursor", hud, ">>").gameObject };
-		Cash(hud, "Ride Cash");
+		TimeTip timeTip = Add<TimeTip>(Place("Time Tip", hud));
+		timeTip.cursors = new[] { Label("Time Tip Cursor", hud, "HURRY UP!").gameObject };
+		// The screen-edge HUD: GUIPositionController, run in the editor too, is left facing the ride's
+		// camera place one unit ahead; its elements are pinned to that place's view (a camera that does not
+		// render), since the options switch the HUD on too, where the main camera stands elsewhere.
+		Camera rideView = Add<Camera>(gameplay.gameObject);
+		rideView.enabled = false;
+		GUIPositionController edges = Add<GUIPositionController>("Hud Edges", hud);
+		edges.parent = gameplay.gameObject;
+		edges.transform.rotation = Quaternion.LookRotation(Vector3.back);
+		HudElementController cashEdge = Add<HudElementController>(Cash(edges.gameObject, "Ride Cash").gameObject);
+		cashEdge.parentCamera = rideView;
+		cashEdge.IsScreenAligned = true;
+		cashEdge.AlignPosition = HudElementController.BorderPart.LeftTop;
+		cashEdge.ScreenPositionOffset = new Vector3(0.1f, -0.05f, 0f);
 
-		Add<TimeControler>("TimeControler", hud);
+		// Beside the HUD, not in it: it turns bullet time off when the ride is over and the HUD is hidden.
+		Add<TimeControler>("TimeControler", root);
 		TimeShiftButton shift = Button<TimeShiftButton>("Time Shift", hud, "BULLET TIME");
 		shift.info = Label("Time Shift Info", hud, "BULLET TIME SLOWS THE CLOCK").gameObject;
 		Add<TimeShiftText>(Label("Time Shift Text", hud, "").gameObject).prefix = true;
@@ -580,7 +602,8 @@ public class Scene
 		steering.gasMin = Obj("Gas Min", steering.gasPedal.gameObject).transform;
 		steering.gasMin.localPosition = new Vector3(0f, -0.5f, 0f);
 		steering.gasMax = Obj("Gas Max", steering.gasPedal.gameObject).transform;
-		steering.gasMax.localPosition = new Vector3(0f, 0.5f, 0f);
+		// Above the pedal's upper end, its top fifth gives full gas with the handbrake.
+		steering.gasMax.localPosition = new Vector3(0f, 0.3f, 0f);
 		steering.gasPedal_fingerPrint = Add<FingerPrint>("Gas Finger Print", hud);
 		Add<MeshRenderer>(steering.gasPedal_fingerPrint.gameObject);
 		Control("Reverse Or Brake", hud, "rdb", new Vector3(5.5f, -3.5f, 10f), new Vector3(1.5f, 1f, 0.2f));
@@ -593,6 +616,10 @@ public class Scene
 		steering.arrowMax = Obj("Arrow Max", steering.arrowControls.gameObject).transform;
 		steering.arrowMax.localPosition = new Vector3(0.5f, 0f, 0f);
 		steering.steeringWheel = Label("Steering Wheel", hud, "(O)").transform;
+		TransformZero wheelRest = Add<TransformZero>(steering.steeringWheel.gameObject);
+		wheelRest.transformZero = false;
+		wheelRest.localPosition = steering.steeringWheel.localPosition;
+		wheelRest.localRotation = Quaternion.identity;
 		steering.leftAccelPrint = Add<MeshRenderer>("Left Tilt Print", hud);
 		steering.rightAccelPrint = Add<MeshRenderer>("Right Tilt Print", hud);
 		steering.Objects_for_Button_Mode = new[] { steering.turnLeftButton.gameObject, steering.turnRightButton.gameObject, steering.arrowControls.gameObject };
@@ -634,6 +661,10 @@ public class Scene
 		sales.FreeCash = Label("Free Cash", sales.gameObject, "FREE CASH").gameObject;
 		sales.cashAmount = Label("Free Cash Amount", sales.FreeCash, "0");
 		sales.FreeBulletTime = Label("Free Bullet Time", sales.gameObject, "FREE BULLET TIME").gameObject;
+		// Hidden until the summary first opens; its anchor shows it each time the summary opens, so the
+		// pop-ups are decided after every ride.
+		Add<ShowHideInMenu>("Sales Anchor", panel).ObjectsToAnchor = new[] { sales.gameObject };
+		sales.gameObject.SetActive(false);
 
 		CaptureScreenLayout photo = Add<CaptureScreenLayout>("Photo", panel);
 		photo.take_photo_button = Button<ButtonWithDelegate>("Take Photo", photo.gameObject, "TAKE PHOTO");
@@ -641,12 +672,19 @@ public class Scene
 		photo.default_info = Label("Photo Default", photo.object_to_hide, "SHARE YOUR DRIFT").gameObject;
 		photo.success = Label("Photo Success", photo.object_to_hide, "SHARED!").gameObject;
 		photo.failure = Label("Photo Failure", photo.object_to_hide, "SHARING FAILED").gameObject;
+		// The caption window is stretched by the notifications' camera aspect and flattened (scale
+		// (aspect, 1, 0)): it lies in front of that camera, its elements in its plane, and is then
+		// moved back for its stretched rows to fit on the screen.
+		menu = input.cameras[0].gameObject;
 		photo.window_with_custom_message = Obj("Photo Window", photo.gameObject);
+		photo.window_with_custom_message.transform.position = menu.transform.position + new Vector3(0f, 0f, 10f);
 		photo.screenshot = Add<MeshRenderer>(Place("Screenshot", photo.window_with_custom_message));
 		photo.textAreaButton = Button<ButtonWithDelegate>("Caption", photo.window_with_custom_message, "EDIT CAPTION");
 		photo.custom_text_line0 = Label("Caption Line 1", photo.window_with_custom_message, "");
 		photo.custom_text_line1 = Label("Caption Line 2", photo.window_with_custom_message, "");
 		photo.cancel_button = Button<ButtonWithDelegate>("Cancel Photo", photo.window_with_custom_message, "CANCEL");
+		photo.window_with_custom_message.transform.position += new Vector3(0f, 0f, 8f);
+		menu = summary.gameObject;
 		photo.share_photo_button = Button<ButtonWithDelegate>("Share", photo.gameObject, "SHARE");
 	}
 
@@ -760,6 +798,11 @@ public class Scene
 		ObjectWithSpacing version = Add<ObjectWithSpacing>(Label("Version", list.gameObject, "VERSION 1.0").gameObject);
 		version.up = version.down = 0.5f;
 		list.toShow = new[] { credits, version };
+		DropDownList help = Button<DropDownList>("Help", panel, "HELP");
+		Add<ObjectWithSpacing>(help.gameObject).down = 0.5f;
+		help.up_anchor = Obj("Help Anchor", help.gameObject);
+		help.cursor = Obj("Help Cursor", help.gameObject);
+		help.toShow = new[] { Add<ObjectWithSpacing>(Label("Help Text", help.gameObject, "TILT OR TAP TO STEER").gameObject) };
 		Back<BackButton>(panel);
 	}
 

@@ -13,7 +13,6 @@ public class CameraChanger : MonoBehaviour {
 	
 		panel.OnHoldAction += OnHold;
 		panel.OnTouchAction += OnTouch;
-        cursor_goal = Vector3.zero;
 	}
 
 	void OnEnable(){

@@ -35,11 +35,10 @@ public class ContinueMenuControler : MenuObjectListener
 	}
 
 	/// <summary>
-	/// The menu was shown: start again from the first popup, with room for one extra popup again.
+	/// The menu was shown: start again from the first popup.
 	/// </summary>
 	public override void OnShow()
 	{
-		ObjectOfContinueMenu.blockExtras = false;
 		CloseAll();
 		Next();
 	}

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The gameplay HUD and its options. The steering wheel's size and angle and the control scheme are
-/// kept in PlayerPrefs, so they survive a restart.
+/// The gameplay HUD and its options. The steering wheel's size and angle are kept in PlayerPrefs, the
+/// control scheme is TouchSteering's, so they survive a restart.
 /// </summary>
 public class GuiManager : SingletonBehaviour<GuiManager>
 {
@@ -54,7 +54,7 @@ public class GuiManager : SingletonBehaviour<GuiManager>
 
 	public Controls controlType
 	{
-		get { return (Controls)PlayerPrefs.GetInt("gui_controls", (int)Controls.WHEEL); }
+		get { return TouchSteering.controlType == ControlType.BUTTONS ? Controls.BUTTONS : Controls.WHEEL; }
 	}
 
 	/// <summary>
@@ -79,12 +79,12 @@ public class GuiManager : SingletonBehaviour<GuiManager>
 
 	public void SetWheelControls()
 	{
-		PlayerPrefs.SetInt("gui_controls", (int)Controls.WHEEL);
+		TouchSteering.controlType = ControlType.ACCEL;
 	}
 
 	public void SetButtonControls()
 	{
-		PlayerPrefs.SetInt("gui_controls", (int)Controls.BUTTONS);
+		TouchSteering.controlType = ControlType.BUTTONS;
 	}
 
 	/// <summary>

@@ -41,19 +41,22 @@ public class SpecialOffersManager : SingletonBehaviour<SpecialOffersManager>
 	}
 
 	/// <summary>
-	/// Drawn once and kept in PlayerPrefs, so the schedule stays the same between sessions.
+	/// The first session's time and the random draw are kept in PlayerPrefs, so the schedule stays the
+	/// same between sessions while the start tunables, remote ones included, still place it.
 	/// </summary>
 	DateTime PromotionStart(Car car, DateTime now)
 	{
-		string key = "truck_promotion_start_" + car.id_prefs;
+		string key = "truck_promotion_first_session_" + car.id_prefs;
 		string saved = PlayerPrefs.GetString(key, string.Empty);
-		if (saved != string.Empty)
-			return new DateTime(long.Parse(saved));
+		if (saved == string.Empty)
+		{
+			saved = now.Ticks.ToString();
+			PlayerPrefs.SetString(key, saved);
+			PlayerPrefs.SetFloat(key + "_draw", UnityEngine.Random.value);
+		}
 
 		float min = ResourcesData.truckPromotionStartMin.value;
 		float max = ResourcesData.truckPromotionStartMax.value;
-		DateTime start = now.AddHours(min + UnityEngine.Random.value * (max - min));
-		PlayerPrefs.SetString(key, start.Ticks.ToString());
-		return start;
+		return new DateTime(long.Parse(saved)).AddHours(min + PlayerPrefs.GetFloat(key + "_draw", 0f) * (max - min));
 	}
 }

@@ -172,6 +172,8 @@ public class TimeControler : MonoBehaviour
 		if (unlimited_time_shift) return;
 
 		_timeShift = Mathf.Max(0f, _timeShift - Time.deltaTime);
+		if (respawnAt == 0)
+			Save();
 		Changed();
 		if (_timeShift == 0f)
 			TimeShiftOnOff();

@@ -34,7 +34,7 @@ public class FacebookController
 	public void PostScreenshot(Action<bool> onEnd)
 	{
 		pendingPost = onEnd;
-		captureScreenLayout.OnScreenCaptured(new Texture2D(1, 1));
+		captureScreenLayout.OnScreenCaptured(new Texture2D(Screen.width, Screen.height));
 	}
 
 	/// <summary>

@@ -5,6 +5,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -13,6 +17,11 @@ using Xunit;
 
 public static class Play
 {
+	/// <summary>
+	/// Where the remote settings are asked for when a test names no server: nothing listens there.
+	/// </summary>
+	const string NoServer = "http://127.0.0.1:1/getdata";
+
 	public static Scene Start(string settingsUrl = null)
 	{
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".json");
@@ -51,8 +60,34 @@ public static class Play
 			field.Key.SetValue(null, value);
 		}
 		PlayerPrefs.FilePath = PlayerPrefs.FilePath;
-		Scene scene = Scene.Start(settingsUrl);
+		Scene scene = Scene.Start(settingsUrl ?? NoServer);
 		Assert.Null(EngineLoop.LastException);
 		return scene;
+	}
+
+	/// <summary>
+	/// The remote settings with these keys and values, served once on a free loopback port.
+	/// </summary>
+	public static string Settings(params string[] pairs)
+	{
+		StringBuilder json = new StringBuilder("{\"defaults\":[");
+		for (int i = 0; i < pairs.Length; i += 2)
+			json.Append(i > 0 ? "," : "").Append("{\"key\":\"" + pairs[i] + "\",\"value\":\"" + pairs[i + 1] + "\"}");
+		string body = json.Append("]}").ToString();
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		new Thread(() =>
+		{
+			using (TcpClient client = listener.AcceptTcpClient())
+			{
+				NetworkStream stream = client.GetStream();
+				stream.ReadTimeout = 2000;
+				stream.Read(new byte[4096], 0, 4096);
+				byte[] reply = Encoding.UTF8.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
+				stream.Write(reply, 0, reply.Length);
+			}
+			listener.Stop();
+		}) { IsBackground = true }.Start();
+		return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/getdata";
 	}
 }
