@@ -1,26 +1,29 @@
-// Stand-in for the Prime31 IAP Combo plugin (IAP, IAPProduct, GooglePurchase): a store with no billing, every purchase comes back unpaid; it knows the game's products and their prices from a small price list of its own.
+// Stand-in for the Prime31 IAP Combo plugin (IAP, IAPProduct, GooglePurchase): a store with no billing, every purchase comes back unpaid; it knows the game's products and their prices from the game's own store catalogue (SoomlaImplementation).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// In-app billing. Product data comes from the static products table, the stand-in's own price
-/// list; no purchase is ever paid unless a test sets testNextPurchaseSucceeds.
+/// In-app billing. Product data comes from the static products table, the game's store
+/// catalogue; no purchase is ever paid unless a test sets testNextPurchaseSucceeds.
 /// </summary>
 public static class IAP
 {
 	/// <summary>
-	/// Product id to price text: what the store "knows", the stand-in's price list of the game's packs.
+	/// Product id to price text: what the store "knows", the prices of the game's own store catalogue.
 	/// </summary>
-	public static Dictionary<string, string> products = new Dictionary<string, string>
+	public static Dictionary<string, string> products = PriceList();
+
+	static Dictionary<string, string> PriceList()
 	{
-		{ "com.ai.driftzone.small_supply", "$1.99" },
-		{ "com.ai.driftzone.gold_stack_2", "$4.99" },
-		{ "com.ai.driftzone.trunk_full_of_gold_2", "$9.99" },
-		{ "com.ai.driftzone.big_delivery_2", "$19.99" },
-		{ "com.ai.driftzone.golden_vault_2", "$47.99" },
-		{ "com.ai.driftzone.diamond_pack", "$99.99" },
-	};
+		Dictionary<string, string> list = new Dictionary<string, string>();
+		foreach (Soomla.Store.VirtualCurrencyPack pack in new SoomlaImplementation().GetCurrencyPacks())
+		{
+			Soomla.Store.PurchaseWithMarket market = (Soomla.Store.PurchaseWithMarket)pack.purchaseType;
+			list[market.productId] = "$" + market.price.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
+		}
+		return list;
+	}
 
 	/// <summary>
 	/// For tests only: the next purchase succeeds, once. Nothing in the game sets it.

@@ -27,8 +27,13 @@ namespace Soomla.Store
 	/// </summary>
 	public class PurchaseWithMarket : PurchaseType
 	{
+		public string productId;
+		public double price;
+
 		public PurchaseWithMarket(string productId, double price)
 		{
+			this.productId = productId;
+			this.price = price;
 		}
 	}
 
@@ -44,8 +49,11 @@ namespace Soomla.Store
 	/// </summary>
 	public class VirtualCurrencyPack
 	{
+		public PurchaseType purchaseType;
+
 		public VirtualCurrencyPack(string name, string description, string itemId, int currencyAmount, string currencyItemId, PurchaseType purchaseType)
 		{
+			this.purchaseType = purchaseType;
 		}
 	}
 

@@ -8,8 +8,8 @@ public class ShopTests
 	{
 		Scene scene = Play.Start();
 		scene.Tap("Store");
-		Assert.Contains("$1.99   [smallSupply Price]", scene.Screen());
-		Assert.Contains("$99.99   [diamondPack Price]", scene.Screen());
+		Assert.Contains("$0.99   [smallSupply Price]", scene.Screen());
+		Assert.Contains("$2.99   [diamondPack Price]", scene.Screen());
 
 		scene.Tap("diamondPack");
 		Assert.Equal(0, Score.cash);
