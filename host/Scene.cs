@@ -665,6 +665,7 @@ public class Scene
 		// pop-ups are decided after every ride.
 		Add<ShowHideInMenu>("Sales Anchor", panel).ObjectsToAnchor = new[] { sales.gameObject };
 		sales.gameObject.SetActive(false);
+		Add<ShowIfInterestitialWasWatched>("Ad Watched", panel).objToShow = Label("Ad Watched Thanks", panel, "THANKS FOR WATCHING").gameObject;
 
 		CaptureScreenLayout photo = Add<CaptureScreenLayout>("Photo", panel);
 		photo.take_photo_button = Button<ButtonWithDelegate>("Take Photo", photo.gameObject, "TAKE PHOTO");
