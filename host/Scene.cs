@@ -122,7 +122,7 @@ public class Scene
 			if (shown.Add(key))
 				seen.Add(new KeyValuePair<Vector3, string>(p, text.text + "   [" + Named(text.gameObject) + "]"));
 		}
-		seen.Sort((a, b) => Mathf.Abs(a.Key.y - b.Key.y) > 1f ? b.Key.y.CompareTo(a.Key.y) : a.Key.x.CompareTo(b.Key.x));
+		seen.Sort((a, b) => Mathf.RoundToInt(a.Key.y) != Mathf.RoundToInt(b.Key.y) ? b.Key.y.CompareTo(a.Key.y) : a.Key.x.CompareTo(b.Key.x));
 		return seen.ConvertAll(s => s.Value);
 	}
 

@@ -1,8 +1,6 @@
 /// <summary>
-/// An item whose selection is kept in PlayerPrefs; Load returns the saved id.
+/// An item whose selection is kept in PlayerPrefs.
 /// </summary>
 public interface ISaveLoad
 {
-	void Save();
-	int Load();
 }

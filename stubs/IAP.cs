@@ -104,9 +104,7 @@ public class GooglePurchase
 {
 	public enum GooglePurchaseState
 	{
-		Purchased,
-		Canceled,
-		Refunded
+		Purchased
 	}
 
 	public string productId;

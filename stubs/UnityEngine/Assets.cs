@@ -8,8 +8,6 @@ namespace UnityEngine
         Material current;
         bool ownsMaterial;
 
-        public bool enabled = true;
-
         /// <summary>Like Unity: reading gives this renderer its own copy of the material (once).</summary>
         public Material material
         {
@@ -25,15 +23,15 @@ namespace UnityEngine
             set { current = value; ownsMaterial = false; }
         }
 
-        public Material sharedMaterial { get { return current; } set { current = value; ownsMaterial = false; } }
+        public Material sharedMaterial { get { return current; } }
 
-        /// <summary>World bounds of a unit box at the transform, scaled by its lossy scale.</summary>
+        /// <summary>Size of a unit box scaled by the transform's lossy scale.</summary>
         public Bounds bounds
         {
             get
             {
                 Vector3 s = transform.lossyScale;
-                return new Bounds(transform.position, new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z)));
+                return new Bounds(new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z)));
             }
         }
     }
@@ -46,19 +44,14 @@ namespace UnityEngine
     {
         Mesh current;
         public Mesh mesh { get { return current ?? (current = new Mesh()); } set { current = value; } }
-        public Mesh sharedMesh { get { return current; } set { current = value; } }
     }
 
-    public class Texture : Object
-    {
-        public virtual int width { get; set; }
-        public virtual int height { get; set; }
-    }
+    public class Texture : Object { }
 
-    /// <summary>A blank placeholder image of the given size.</summary>
+    /// <summary>A blank placeholder image.</summary>
     public class Texture2D : Texture
     {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height) { }
     }
 
     public class Material : Object
@@ -78,15 +71,13 @@ namespace UnityEngine
         }
 
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+        public Texture mainTexture { set { SetTexture("_MainTex", value); } }
 
         public void SetColor(string propertyName, Color value) { colors[propertyName] = value; }
         /// <summary>An unset name gives (0,0,0,0).</summary>
         public Color GetColor(string propertyName) { Color c; return colors.TryGetValue(propertyName, out c) ? c : new Color(0, 0, 0, 0); }
         public void SetTexture(string propertyName, Texture value) { textures[propertyName] = value; }
-        public Texture GetTexture(string propertyName) { Texture t; return textures.TryGetValue(propertyName, out t) ? t : null; }
         public void SetTextureScale(string propertyName, Vector2 scale) { textureScales[propertyName] = scale; }
-        public Vector2 GetTextureScale(string propertyName) { Vector2 s; return textureScales.TryGetValue(propertyName, out s) ? s : Vector2.one; }
     }
 
     public class Font : Object { }
@@ -98,22 +89,16 @@ namespace UnityEngine
         public Color color = Color.white;
         public Font font;
         public int fontSize;
-        public float characterSize = 1f;
         public TextAnchor anchor = TextAnchor.UpperLeft;
         public TextAlignment alignment = TextAlignment.Left;
     }
 
-    public class AudioClip : Object { }
-
-    /// <summary>Holds its settings; Play/Stop only flip isPlaying.</summary>
+    /// <summary>Holds its settings; Play does nothing.</summary>
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
-        public bool mute, loop;
+        public bool mute;
         public float volume = 1f, pitch = 1f;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { }
     }
 
     /// <summary>Holds velocities; forces change the velocity (force / mass over one frame); nothing moves.</summary>
@@ -121,7 +106,6 @@ namespace UnityEngine
     {
         public Vector3 velocity, angularVelocity;
         public float mass = 1f;
-        public bool isKinematic;
         public void AddForce(Vector3 force) { velocity += force * (Time.deltaTime / mass); }
         public void AddTorque(Vector3 torque) { angularVelocity += torque * (Time.deltaTime / mass); }
     }

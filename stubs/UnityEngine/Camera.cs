@@ -6,19 +6,15 @@ namespace UnityEngine
     /// <summary>A camera looking along its transform's +Z; maps screen and viewport points to the world and back.</summary>
     public class Camera : Behaviour
     {
-        float? fixedAspect;
-
         public float fieldOfView = 60f;
         public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
         public bool orthographic;
         public float orthographicSize = 5f;
 
-        /// <summary>Width / height; Screen.width / Screen.height unless set.</summary>
+        /// <summary>Width / height: Screen.width / Screen.height.</summary>
         public float aspect
         {
-            get { return fixedAspect ?? (Screen.height == 0 ? 1f : (float)Screen.width / Screen.height); }
-            set { fixedAspect = value; }
+            get { return Screen.height == 0 ? 1f : (float)Screen.width / Screen.height; }
         }
 
         /// <summary>The first enabled, active camera tagged "MainCamera", else the first enabled, active camera.</summary>
@@ -50,8 +46,6 @@ namespace UnityEngine
         Vector3 LocalToWorld(Vector3 local) { return transform.position + transform.rotation * local; }
 
         public Vector3 ViewportToWorldPoint(Vector3 viewport) { return LocalToWorld(ViewportToLocal(viewport)); }
-
-        public Vector3 ScreenToWorldPoint(Vector3 screen) { return ViewportToWorldPoint(ScreenToViewport(screen)); }
 
         static Vector3 ScreenToViewport(Vector3 s) { return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
 
@@ -127,19 +121,12 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point;
-        public Vector3 normal;
-        public float distance;
         public Collider collider;
         public Transform transform { get { return (object)collider == null ? null : collider.transform; } }
     }
 
     public static class Physics
     {
-        public const int DefaultRaycastLayers = ~(1 << 2);
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
-
         /// <summary>The nearest enabled collider on an active GameObject whose layer is in the mask.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
@@ -152,9 +139,7 @@ namespace UnityEngine
                 if (t < 0f || t >= best) continue;
                 best = t;
                 hitInfo.collider = c;
-                hitInfo.distance = t;
                 hitInfo.point = ray.GetPoint(t);
-                hitInfo.normal = -ray.direction;
             }
             return (object)hitInfo.collider != null;
         }

@@ -14,14 +14,13 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return owner; } }
         public Transform transform { get { return (object)owner == null ? null : owner.transform; } }
-        public string tag { get { return owner.tag; } set { owner.tag = value; } }
+        public string tag { get { return owner.tag; } }
         public override string name { get { return (object)owner == null ? base.name : owner.name; } set { if ((object)owner == null) base.name = value; else owner.name = value; } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
         public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
 
         /// <summary>Brings the message state in line with the object's activity (MonoBehaviour does the work).</summary>
@@ -79,8 +78,6 @@ namespace UnityEngine
             Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
             return null;
         }
-
-        public void StopAllCoroutines() { EngineLoop.StopCoroutines(this); }
     }
 
     public class YieldInstruction { }
@@ -92,17 +89,10 @@ namespace UnityEngine
         internal IEnumerator routine;
         internal object waitFor;
         internal int yieldFrame;
-        internal float yieldTime;
         internal bool finished;
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
 
     /// <summary>A yield that holds the coroutine while keepWaiting is true (WWW is one).</summary>
     public abstract class CustomYieldInstruction

@@ -22,7 +22,6 @@ namespace UnityEngine
 
         /// <summary>The last exception a message or coroutine threw (it was logged and the loop went on).</summary>
         public static Exception LastException { get; private set; }
-        public static int ExceptionCount { get; private set; }
 
         /// <summary>One frame: advance Time, Start for behaviours not yet started, Update, resume coroutines; then this frame's input is cleared.</summary>
         public static void Step()
@@ -76,7 +75,6 @@ namespace UnityEngine
             Input.Reset();
             TouchScreenKeyboard.current = null;
             LastException = null;
-            ExceptionCount = 0;
         }
 
         // ---- messages ----
@@ -112,7 +110,6 @@ namespace UnityEngine
         internal static void Report(Exception e)
         {
             LastException = e;
-            ExceptionCount++;
             Debug.LogError(e.GetType().FullName + ": " + e.Message + "\n" + e.StackTrace);
         }
 
@@ -195,8 +192,6 @@ namespace UnityEngine
         {
             object w = co.waitFor;
             if (w is WaitForEndOfFrame) return true;
-            WaitForSeconds seconds = w as WaitForSeconds;
-            if (seconds != null) return Time.time >= co.yieldTime + seconds.seconds;
             CustomYieldInstruction custom = w as CustomYieldInstruction;
             if (custom != null) return !custom.keepWaiting;
             Coroutine other = w as Coroutine;
@@ -212,7 +207,6 @@ namespace UnityEngine
             if (!more) { co.finished = true; return; }
             co.waitFor = co.routine.Current;
             co.yieldFrame = Time.frameCount;
-            co.yieldTime = Time.time;
         }
     }
 
@@ -252,13 +246,12 @@ namespace UnityEngine
         }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public struct Touch
     {
         public int fingerId;
         public Vector2 position;
-        public Vector2 deltaPosition;
         public TouchPhase phase;
 
         public Touch(int fingerId, Vector2 position, TouchPhase phase)
@@ -266,39 +259,32 @@ namespace UnityEngine
             this.fingerId = fingerId;
             this.position = position;
             this.phase = phase;
-            deltaPosition = Vector2.zero;
         }
     }
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow = 273, DownArrow, RightArrow, LeftArrow, Menu = 319
+        T = 116
     }
 
     /// <summary>Input for the current frame, as the host sets it; cleared after each frame.</summary>
     public static class Input
     {
         static Touch[] current = new Touch[0];
-        static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
 
         public static Touch[] touches { get { return (Touch[])current.Clone(); } }
-        public static int touchCount { get { return current.Length; } }
-        public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
+        public static bool GetKeyUp(KeyCode key) { return false; }
 
         /// <summary>Host: the touches of the next frame.</summary>
         public static void SetTouches(params Touch[] touches) { current = touches == null ? new Touch[0] : (Touch[])touches.Clone(); }
-        /// <summary>Host: a key released in the next frame.</summary>
-        public static void SetKeyUp(KeyCode key) { keysUp.Add(key); }
 
-        internal static void EndFrame() { current = new Touch[0]; keysUp.Clear(); }
+        internal static void EndFrame() { current = new Touch[0]; }
         internal static void Reset() { EndFrame(); }
     }
 
     public static class Screen
     {
-        public static int width { get; set; } = 1280;
-        public static int height { get; set; } = 720;
+        public static int width { get; } = 1280;
+        public static int height { get; } = 720;
     }
 }

@@ -68,14 +68,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public T[] GetComponents<T>()
-        {
-            List<T> list = new List<T>();
-            foreach (Component c in components)
-                if (!c.destroyed && c is T) list.Add((T)(object)c);
-            return list.ToArray();
-        }
-
         /// <summary>This object's and its descendants' components; inactive objects are skipped unless asked.</summary>
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
@@ -101,8 +93,7 @@ namespace UnityEngine
             if (type == null || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type == typeof(Transform))
                 throw new ArgumentException("AddComponent: cannot add " + type);
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type needed in new[] { req.m_Type0, req.m_Type1 })
-                    if (needed != null && GetComponent(needed) == null) AddComponent(needed);
+                if (GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
             Component c = CreateComponent(type);
             c.Refresh();
             return c;

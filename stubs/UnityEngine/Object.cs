@@ -53,8 +53,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-
         /// <summary>Returns a real array of the asked element type, so `as T[]` works.</summary>
         public static Object[] FindObjectsOfType(Type type)
         {
@@ -67,7 +65,6 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target) { }
 
-        public static void Destroy(Object obj) { EngineLoop.DestroyObject(obj); }
         public static void DestroyImmediate(Object obj) { EngineLoop.DestroyObject(obj); }
     }
 }

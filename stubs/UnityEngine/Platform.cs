@@ -80,10 +80,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue) { int v; return Data.ints.TryGetValue(key, out v) ? v : defaultValue; }
         public static float GetFloat(string key, float defaultValue) { float v; return Data.floats.TryGetValue(key, out v) ? v : defaultValue; }
         public static string GetString(string key, string defaultValue) { string v; return Data.strings.TryGetValue(key, out v) ? v : defaultValue; }
-
-        public static bool HasKey(string key) { return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key); }
-        public static void DeleteKey(string key) { Remove(key); Save(); }
-        public static void DeleteAll() { store = new Store(); Save(); }
     }
 
     public static class Debug
@@ -109,7 +105,7 @@ namespace UnityEngine
         public static Color ambientLight = new Color(0.2f, 0.2f, 0.2f, 1f);
     }
 
-    /// <summary>The on-screen keyboard; the host types into the open one with HostType or cancels it with HostCancel.</summary>
+    /// <summary>The on-screen keyboard; the host types into the open one with HostType.</summary>
     public class TouchScreenKeyboard
     {
         /// <summary>The keyboard last opened (host).</summary>
@@ -136,17 +132,6 @@ namespace UnityEngine
             k.active = false;
             return true;
         }
-
-        /// <summary>Host: closes the open keyboard as cancelled; false if none is open.</summary>
-        public static bool HostCancel()
-        {
-            TouchScreenKeyboard k = current;
-            if (k == null || !k.active) return false;
-            k.wasCanceled = true;
-            k.done = true;
-            k.active = false;
-            return true;
-        }
     }
 
     /// <summary>A real HTTP GET started by the constructor; a coroutine that yields it resumes once it is done.</summary>
@@ -159,14 +144,11 @@ namespace UnityEngine
         string failure;
         byte[] body = new byte[0];
 
-        public string url { get; private set; }
-
         /// <summary>Requests not yet finished (the host may wait for them, see EngineLoop.WaitForRequests).</summary>
         public static int PendingCount { get { return Volatile.Read(ref pending); } }
 
         public WWW(string url)
         {
-            this.url = url;
             Interlocked.Increment(ref pending);
             Task.Run(async () =>
             {
@@ -188,10 +170,8 @@ namespace UnityEngine
             });
         }
 
-        public bool isDone { get { return finished; } }
         /// <summary>Null while running or on success; a message on failure or a non-2xx status.</summary>
         public string error { get { return finished ? failure : null; } }
-        public byte[] bytes { get { return finished ? body : new byte[0]; } }
         public string text { get { return finished ? Encoding.UTF8.GetString(body) : ""; } }
         public override bool keepWaiting { get { return !finished; } }
     }

@@ -95,7 +95,5 @@ namespace UnityEngine
             if (dir.sqrMagnitude < 1e-12f) return;
             rotation = Quaternion.LookRotation(dir, worldUp);
         }
-
-        public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
     }
 }
