@@ -6,7 +6,7 @@ public class RideTests
 	/// <summary>
 	/// From the main menu: a level tile, Start, the score the drift gave, the level's time.
 	/// </summary>
-	public static void Ride(Scene scene, string level, int score)
+	internal static void Ride(Scene scene, string level, int score)
 	{
 		scene.Tap("Play");
 		scene.Tap(level);
