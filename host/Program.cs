@@ -1,5 +1,5 @@
 // The start: does the engine's part of loading the game's one scene and playing it, and reads typed
-// commands (tap, hold, wait, type, screen, quit) from standard input, one a line.
+// commands (tap, hold, swipe, wait, type, tilt, screen, quit) from standard input, one a line.
 using System;
 using UnityEngine;
 
@@ -32,8 +32,13 @@ public static class Program
 						break;
 					case "wait": scene.Wait(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture)); break;
 					case "type": scene.Type(rest); break;
+					case "tilt": scene.Tilt(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture)); break;
+					case "swipe":
+						int gap = rest.LastIndexOf(' ');
+						scene.Swipe(rest.Substring(0, gap), float.Parse(rest.Substring(gap + 1), System.Globalization.CultureInfo.InvariantCulture));
+						break;
 					case "screen": Print(scene.Screen()); break;
-					default: Console.WriteLine("? commands: tap NAME, hold NAME SECONDS, wait SECONDS, type TEXT, screen, quit"); break;
+					default: Console.WriteLine("? commands: tap NAME, hold NAME SECONDS, swipe NAME DX, wait SECONDS, type TEXT, tilt X, screen, quit"); break;
 				}
 			}
 			catch (Exception e)

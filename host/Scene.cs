@@ -87,6 +87,28 @@ public class Scene
 		EngineLoop.RunFrames(3);
 	}
 
+	/// <summary>
+	/// A finger down on the object, moved dx screen pixels sideways over a few frames, then lifted.
+	/// </summary>
+	public void Swipe(string name, float dx)
+	{
+		Vector2 at = ScreenPoint(Find(name));
+		Finger(at, TouchPhase.Began);
+		for (int i = 1; i <= 5; i++)
+			Finger(at + new Vector2(dx * i / 5f, 0f), TouchPhase.Moved);
+		Finger(at + new Vector2(dx, 0f), TouchPhase.Ended);
+		EngineLoop.RunFrames(3);
+	}
+
+	/// <summary>
+	/// The device tilted sideways: x from -1 (full left) to 1 (full right), kept until the next tilt.
+	/// </summary>
+	public void Tilt(float x)
+	{
+		Input.SetAcceleration(new Vector3(x, 0f, -(float)Math.Sqrt(1f - x * x)));
+		EngineLoop.RunFrames(3);
+	}
+
 	public void Wait(float seconds)
 	{
 		EngineLoop.WaitForRequests(5f);
@@ -723,7 +745,7 @@ public class Scene
 		Selector(panel, buy, "Rim Size", ItemType.RIM_SIZE);
 		Button<SelectCar>("Next Car", panel, ">").next = true;
 		Button<SelectCar>("Previous Car", panel, "<");
-		Button<SwipeCarsRotationInGarage>("Turntable", panel, "< ROTATE >");
+		Add<GarageRotation>(Button<SwipeCarsRotationInGarage>("Turntable", panel, "< ROTATE >").gameObject);
 
 		foreach (CarStatEnum stat in Enum.GetValues(typeof(CarStatEnum)))
 		{

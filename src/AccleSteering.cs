@@ -6,4 +6,12 @@ using UnityEngine;
 public class AccleSteering : SingletonBehaviour<AccleSteering>
 {
 	public float horizontalinput;
+
+	/// <summary>
+	/// The device's sideways tilt, read every frame.
+	/// </summary>
+	void Update()
+	{
+		horizontalinput = Mathf.Clamp(Input.acceleration.x, -1f, 1f);
+	}
 }

@@ -25,6 +25,19 @@ public class CarMain : SingletonBehaviour<CarMain>
 	}
 
 	/// <summary>
+	/// Hands the touch controls to the current car on every frame of a ride; in reverse the gas drives
+	/// it backwards.
+	/// </summary>
+	void Update()
+	{
+		if (!GameplayManager.Instance.gameplayOn) return;
+		CarControl control = CurrentCar.carControl;
+		control.motorInput = reverse ? -TouchSteering.Instance.gasValue : TouchSteering.Instance.gasValue;
+		control.handbrakeInput = TouchSteering.Instance.handBreakValue;
+		control.steerInput = TouchSteering.Instance.steerValue;
+	}
+
+	/// <summary>
 	/// Makes the current car visible.
 	/// </summary>
 	public void ShowPlayer()

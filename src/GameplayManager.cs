@@ -81,6 +81,10 @@ public class GameplayManager : SingletonBehaviour<GameplayManager> {
 		
 		SingletonBehaviour<EasterManager>.Instance.SetupForLevel();
 		TutorialTextInGameplay.SetActive(true);
+
+		CarSound.setuped = true;
+		CarSound.active = true;
+		CurrentCar.carSound.Switch();
 	}
 
 	public void TurnOffTutorial()
@@ -263,6 +267,9 @@ public class GameplayManager : SingletonBehaviour<GameplayManager> {
 		TurnOffStearing();
 		
 		TutorialTextInGameplay.SetActive(false);
+
+		CarSound.active = false;
+		CurrentCar.carSound.Switch();
 	}
 
 	public void TimeOutGameplay()

@@ -1,7 +1,15 @@
+using UnityEngine;
+
 /// <summary>
-/// Extra turning speed of the car in the garage, given by the player's swipes.
+/// The garage's turntable: turns the car shown in the garage about its vertical axis by the extra
+/// turning speed that the player's swipes give, each frame.
 /// </summary>
-public static class GarageRotation
+public class GarageRotation : MonoBehaviour
 {
 	public static float extraSpeed;
+
+	void Update()
+	{
+		CurrentCar.transform.rotation = Quaternion.AngleAxis(extraSpeed, Vector3.up) * CurrentCar.transform.rotation;
+	}
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Holds the seasons and the level being played; the level chosen on a level tile becomes the
-/// current one, and before any choice it is the tutorial.
+/// current one, and before any choice it is the tutorial until the player skips it for good.
 /// </summary>
 public class LevelsManager : SingletonBehaviour<LevelsManager>
 {
@@ -27,7 +27,8 @@ public class LevelsManager : SingletonBehaviour<LevelsManager>
 	int lastSeasonUnlocked;
 
 	/// <summary>
-	/// The chosen level, or the tutorial while none is chosen. Read in edit mode too (by
+	/// The chosen level, or while none is chosen the tutorial, and once the player has asked not to see
+	/// it again ("tutorial" 0) the first level of the season after it. Read in edit mode too (by
 	/// CameraMenuParametrs), so it gives null rather than throwing when there is no manager.
 	/// </summary>
 	public static Level CurrentLevel
@@ -35,8 +36,10 @@ public class LevelsManager : SingletonBehaviour<LevelsManager>
 		get
 		{
 			if (currentLevel != null) return currentLevel;
-			if (Instance != null) return Instance.tutorial;
-			return null;
+			if (Instance == null) return null;
+			if (PlayerPrefs.GetInt("tutorial", 1) == 0)
+				return Instance.seasons[Instance.seasons.IndexOf(Instance.tutorial.season) + 1].levels[0];
+			return Instance.tutorial;
 		}
 	}
 

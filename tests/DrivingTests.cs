@@ -23,7 +23,12 @@ public class DrivingTests
 	/// </summary>
 	static void PressPedal(float y)
 	{
-		Vector3 p = Camera.main.WorldToScreenPoint(TouchSteering.Instance.gasPedal.TransformPoint(new Vector3(0f, y, 0f)));
+		Press(TouchSteering.Instance.gasPedal, y);
+	}
+
+	static void Press(Transform control, float y)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(control.TransformPoint(new Vector3(0f, y, 0f)));
 		Input.SetTouches(new Touch(0, new Vector2(p.x, p.y), TouchPhase.Stationary));
 		EngineLoop.Step();
 	}
@@ -36,6 +41,7 @@ public class DrivingTests
 
 		scene.Hold("Arrow Max", 0.5f);
 		Assert.True(steering.steerValue > 0.3f);
+		Assert.True(CurrentCar.carControl.steerInput > 0.3f);
 		scene.Hold("Arrow Min", 0.5f);
 		Assert.True(steering.steerValue < -0.3f);
 
@@ -74,6 +80,38 @@ public class DrivingTests
 		// No finger, no gas.
 		EngineLoop.Step();
 		Assert.Equal(0f, steering.gasValue);
+	}
+
+	[Fact]
+	public void InARideTheTiltAndTheFingersDriveTheCarWithItsSoundsOnUntilTheRideEnds()
+	{
+		Scene scene = Ride(false);
+		CarControl car = CurrentCar.carControl;
+		CarSound sound = CurrentCar.carSound;
+		Assert.False(sound.Engine01.mute);
+		Assert.True(sound.Crash01.mute);
+
+		scene.Tilt(0.5f);
+		Assert.True(car.steerInput > 0.3f);
+		scene.Tilt(-0.5f);
+		Assert.True(car.steerInput < -0.3f);
+
+		Transform brake = scene.Find("Reverse Or Brake").transform;
+		Press(brake, 0f);
+		Press(brake, 0f);
+		Assert.True(car.motorInput < 0f);
+		PressPedal(0.05f);
+		PressPedal(0.05f);
+		Assert.True(car.motorInput > 0.3f);
+		Assert.True(sound.Engine02.volume > 0f);
+		PressPedal(0.45f);
+		PressPedal(0.45f);
+		Assert.Equal(1f, car.handbrakeInput);
+
+		scene.Wait(31f);
+		Assert.Contains("TIME OUT   [Time Out]", scene.Screen());
+		Assert.True(sound.Engine01.mute);
+		Assert.True(sound.Slip01.mute);
 	}
 
 	[Fact]

@@ -144,4 +144,22 @@ public class GarageTests
 		Play.Restart();
 		Assert.Equal(1, PlayerPrefs.GetInt("achievement_truck", 0));
 	}
+
+	[Fact]
+	public void ASwipeOnTheTurntableTurnsTheCarItsWayAndNothingTurnsWithoutOne()
+	{
+		Scene scene = Garage(0);
+		Transform car = CurrentCar.transform;
+		scene.Wait(1f);
+		Assert.Equal(0f, car.forward.x);
+
+		scene.Swipe("Turntable", 50f);
+		scene.Wait(2f);
+		float turned = car.forward.x;
+		Assert.True(turned > 0.1f);
+
+		scene.Swipe("Turntable", -50f);
+		scene.Wait(2f);
+		Assert.True(car.forward.x < turned - 0.1f);
+	}
 }

@@ -60,4 +60,21 @@ public class LevelTests
 		Assert.False(LevelsManager.Instance.seasons[2].NewQualification);
 		Assert.False(LevelsManager.Instance.seasons[3].Availabe);
 	}
+
+	[Fact]
+	public void DontShowAgainStartsTheRideAndLaterStartsGoStraightToTheFirstSeason()
+	{
+		Scene scene = Play.Start();
+		scene.Tap("Play");
+		scene.Tap("Start");
+		scene.Tap("Tutorial Skip");
+		Assert.Contains("PAUSE   [Pause]", scene.Screen());
+
+		scene = Play.Restart();
+		scene.Tap("Play");
+		scene.Tap("Start");
+		Assert.Contains("PAUSE   [Pause]", scene.Screen());
+		Assert.DoesNotContain("DON'T SHOW AGAIN   [Tutorial Skip]", scene.Screen());
+		Assert.Same(LevelsManager.Instance.seasons[1].levels[0], LevelsManager.CurrentLevel);
+	}
 }

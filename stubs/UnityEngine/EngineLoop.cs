@@ -267,19 +267,25 @@ namespace UnityEngine
         T = 116
     }
 
-    /// <summary>Input for the current frame, as the host sets it; cleared after each frame.</summary>
+    /// <summary>Input for the current frame, as the host sets it; the touches are cleared after each frame.</summary>
     public static class Input
     {
         static Touch[] current = new Touch[0];
 
         public static Touch[] touches { get { return (Touch[])current.Clone(); } }
         public static bool GetKeyUp(KeyCode key) { return false; }
+        static readonly Vector3 Level = new Vector3(0f, 0f, -1f);
+        /// <summary>The device's tilt as gravity in its frame: level, face up, is (0, 0, -1).</summary>
+        public static Vector3 acceleration { get; private set; } = Level;
 
         /// <summary>Host: the touches of the next frame.</summary>
         public static void SetTouches(params Touch[] touches) { current = touches == null ? new Touch[0] : (Touch[])touches.Clone(); }
 
+        /// <summary>Host: the device's tilt, kept until it is set again.</summary>
+        public static void SetAcceleration(Vector3 tilt) { acceleration = tilt; }
+
         internal static void EndFrame() { current = new Touch[0]; }
-        internal static void Reset() { EndFrame(); }
+        internal static void Reset() { EndFrame(); acceleration = Level; }
     }
 
     public static class Screen

@@ -67,6 +67,13 @@ namespace UnityEngine
 
         public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
+        /// <summary>A turn of angle degrees about axis.</summary>
+        public static Quaternion AngleAxis(float angle, Vector3 axis)
+        {
+            Vector3 a = axis.normalized * (float)Math.Sin(angle * Mathf.Deg2Rad / 2f);
+            return new Quaternion(a.x, a.y, a.z, (float)Math.Cos(angle * Mathf.Deg2Rad / 2f));
+        }
+
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {
             return new Quaternion(
