@@ -14,7 +14,7 @@ public class CarsContainer : SingletonBehaviour<CarsContainer>, IItemsContainer
 
     public List<Car> _cars_sorted_in_menu_order;
 
-    public static bool list_inicialized = false;
+    public bool list_inicialized = false;
 
 	public static bool Inicialized = false;
 
@@ -58,8 +58,7 @@ public class CarsContainer : SingletonBehaviour<CarsContainer>, IItemsContainer
     {
         if (list_inicialized) return;
 
-        // Built once, guarded by a static flag, so it is not rebuilt if another instance or scene
-        // load happens.
+        // Built once for each instance.
         _cars_sorted_in_menu_order = new List<Car>();
         _cars_sorted_in_menu_order.AddRange(cars);
         _cars_sorted_in_menu_order.Sort();

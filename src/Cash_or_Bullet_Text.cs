@@ -53,6 +53,11 @@ public class Cash_or_Bullet_Text : MonoBehaviour
         UpdateSelf();
 	}
 
+    void OnDestroy()
+    {
+        EventDispatcherMainMenu.Update -= UpdateText;
+    }
+
     public void UpdateSelf()
     {
         UpdateText(id);

@@ -19,6 +19,9 @@ public class ControlChooseMode : MenuButton {
 		if (TouchSteering.controlType == ControlType.BUTTONS) {
 			c += "buttons";
 		}
+		if (TouchSteering.controlType == ControlType.ACCEL) {
+			c += "accel";
+		}
 		gameObject.GetComponent<TextMesh>().text=c;
 	}
 	override public void OnTouch() {

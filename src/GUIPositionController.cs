@@ -6,6 +6,7 @@ public class GUIPositionController : MonoBehaviour {
 	public GameObject parent;
 	public Vector3 PositionOffset = Vector3.zero;
 	void Start(){
+		if(parent==null) return;
 		Vector3 targetP = parent.transform.position;
 		targetP+=parent.transform.forward;
 		transform.position=targetP;

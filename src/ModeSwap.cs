@@ -33,7 +33,7 @@ public class ModeSwap : MenuButton {
 	public override void OnTouch()
 	{
 		Debug.Log("+++ ModeSwap");
-		GetId();
+		IterId();
 		SetText();
 		
 		ChooseLevel[] buttons = FindObjectsOfType(typeof(ChooseLevel)) as ChooseLevel[];

@@ -54,7 +54,7 @@ public class MoreGamesFunkyButton : MonoBehaviour
         if (setup_state)
         {
             SetupNewGame(MoreGamesController.instance.gameIcon, MoreGamesController.instance.link);
-            ForcedChangeState(State.NEWGAME);
+            ForcedChangeState(State.MOREGAMES);
         }
     }
 
@@ -122,6 +122,11 @@ public class MoreGamesFunkyButton : MonoBehaviour
         {
             Application.OpenURL(MoreGamesController.instance.link);
         };
+    }
+
+    void OnDestroy()
+    {
+        MoreGamesController.MoreGamesDownloaded -= OnDownloadedAction;
     }
 
     void OnEnable()

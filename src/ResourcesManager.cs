@@ -44,9 +44,9 @@ public class ResourcesManager : ResourcesData
 	public static bool first_inicialization {
 		get {
 			if (!_fi_inicialized) {
-				_first_inicialization = PlayerPrefsX.GetBool(prefix + "ready_first_inicialization", true);
+				_first_inicialization = PlayerPrefsX.GetBool(prefix + "first_inicialization", true);
 				
-				PlayerPrefsX.SetBool(prefix + "ready_first_inicialization", false);
+				PlayerPrefsX.SetBool(prefix + "first_inicialization", false);
 				
 				_fi_inicialized = true;
 			}

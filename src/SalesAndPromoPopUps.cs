@@ -85,7 +85,7 @@ public class SalesAndPromoPopUps : MonoBehaviour
 
             if (WatchVideo.NumberOfCashWatched < 3) FreeCash.gameObject.SetActive(true);
             else if (!PlayerPrefsX.GetBool("videoCashConsumed", false)) FreeCash.gameObject.SetActive(true);
-            else FreeCash.gameObject.SetActive(true);
+            else FreeCash.gameObject.SetActive(false);
 
             if (TimeControler.normalized_timeShift < 1f) FreeBulletTime.gameObject.SetActive(true);
             else FreeBulletTime.gameObject.SetActive(false);

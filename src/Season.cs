@@ -133,7 +133,6 @@ public class Season : MonoBehaviour, IComparable<Season>
             }
             else
             {
-                this._NewQualification = false;
                 return true;
             }
         }

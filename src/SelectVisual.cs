@@ -34,6 +34,10 @@ public class SelectVisual : MenuButton
         // rest.
         CloseOthersAction += CloseOthers;
     }
+    void OnDestroy()
+    {
+        CloseOthersAction -= CloseOthers;
+    }
     /// <summary>
     /// The arrow buttons are rebound on each enable, replacing any earlier handler.
     /// </summary>

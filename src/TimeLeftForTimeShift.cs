@@ -16,13 +16,13 @@ public class TimeLeftForTimeShift : MonoBehaviour
 	{		
 		float num = TimeControler.TimeToRespawn;
 		
-		// Minutes round to nearest, so 90 seconds shows 2 while seconds show 30.
-		min.text = ((int)(0.5f+num/60.0f)).ToString("F0");
+		// Whole minutes, so 90 seconds shows 1 while seconds show 30.
+		min.text = ((int)(num/60.0f)).ToString("F0");
 		int value = ((int)num)%60;
 		if (value == 1) {
 			sec.text = "0 1";
 		}
-		if (value < 10) {
+		else if (value < 10) {
 			sec.text = "0" + value.ToString("F0");
 		}
 		else if (value < 20) {

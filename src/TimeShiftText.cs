@@ -18,6 +18,10 @@ public class TimeShiftText : MonoBehaviour
 		UpdateText(id);
 	}
 	
+	void OnDestroy() {
+		EventDispatcherMainMenu.Update -= UpdateText;
+	}
+	
 	void UpdateText(int _id)
 	{
 		if (_id == id) {

@@ -36,7 +36,9 @@ public class TiresManager : SingletonBehaviour<TiresManager>
 	
 	void Update() {
 		// Smoke turns fully flame-coloured at zero condition.
-		particles.colorAnimation[0] = Color.Lerp(normalSmokeColor, flameSmokeColor, 1-tiresCondition);
-		particles.colorAnimation[1] = Color.Lerp(secondNormalSmokeColor, flameSmokeColor, 1-tiresCondition);
+		Color[] colors = particles.colorAnimation;
+		colors[0] = Color.Lerp(normalSmokeColor, flameSmokeColor, 1-tiresCondition);
+		colors[1] = Color.Lerp(secondNormalSmokeColor, flameSmokeColor, 1-tiresCondition);
+		particles.colorAnimation = colors;
 	}
 }

@@ -42,6 +42,19 @@ public class ContinueMenuTests
 	}
 
 	[Fact]
+	public void ASeasonOpenedOnTheLevelTilesIsAnnouncedByTheNextSummary()
+	{
+		Scene scene = Play.Start();
+		scene.Tap("Play");
+		Assert.Contains("1   [Level 1-1 Number]", scene.Screen());
+		scene.Tap("Start Back");
+		RideTests.Ride(scene, "Level 1-1", 0);
+		Step(scene, "End Summary");
+		Step(scene, "Ride Over Next");
+		Assert.True(Shows(scene, "NEW SEASON QUALIFIED"));
+	}
+
+	[Fact]
 	public void OnceAnExtraHasShownNoLaterExtraShows()
 	{
 		Scene scene = Play.Start();
@@ -49,6 +62,7 @@ public class ContinueMenuTests
 		RideTests.Ride(scene, "Level 1-1", 0);
 		Step(scene, "End Summary");
 		Step(scene, "Ride Over Next");
+		Step(scene, "Qualified Next");
 		Assert.True(Shows(scene, "LOW ON BULLET TIME"));
 		Step(scene, "Low Bullet Time Next");
 		Assert.False(Shows(scene, "LOW ON BULLET TIME"));

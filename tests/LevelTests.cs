@@ -33,6 +33,14 @@ public class LevelTests
 		Assert.NotEqual(grey, scene.Find("Drift Parking").GetComponent<TextMesh>().color);
 		Assert.Equal(grey, scene.Find("Drift Track").GetComponent<TextMesh>().color);
 		Assert.Equal(grey, scene.Find("Drift Track Icon").GetComponent<TextMesh>().color);
+
+		TextMesh mode = scene.Find("Game Mode").GetComponent<TextMesh>();
+		scene.Tap("Game Mode");
+		scene.Wait(0.5f);
+		Assert.Equal("FREE RIDE", mode.text.Trim());
+		scene.Tap("Game Mode");
+		scene.Wait(0.5f);
+		Assert.Equal("TIME ATTACK", mode.text.Trim());
 	}
 
 	[Fact]

@@ -88,6 +88,14 @@ public class OfferTests
 		GameplayManager.OnFinishedGameplay();
 		Assert.Equal(3, WatchVideo.NumberOfVideoCashCounter);
 
+		// Three cash videos watched and the video used up: no free cash.
+		PlayerPrefs.SetInt("NumberOfCashWatched", 3);
+		PlayerPrefsX.SetBool("videoCashConsumed", true);
+		scene = Play.Restart();
+		Ride(scene, true);
+		Assert.DoesNotContain("FREE CASH   [Free Cash]", scene.Screen());
+		Assert.Contains("FREE BULLET TIME   [Free Bullet Time]", scene.Screen());
+
 		// Checking for a video, of which there is none, hides both.
 		PlayerPrefsX.SetBool("ResourcesData_videoAccessChecking", true);
 		scene = Play.Restart();
@@ -120,5 +128,12 @@ public class OfferTests
 		scene.Wait(3f);
 		Assert.Contains("BONUS +30%   [Bonus On]", scene.Screen());
 		Assert.Contains("MORE GAMES   [More Games Button]", scene.Screen());
+
+		// A more-games action handed in is what the button then does.
+		bool clicked = false;
+		scene.Find("More Games").GetComponent<MoreGamesFunkyButton>().SetupMoreGames(() => clicked = true);
+		scene.Wait(3f);
+		scene.Tap("More Games Button");
+		Assert.True(clicked);
 	}
 }

@@ -76,6 +76,7 @@ public class OptionsTests
 		Assert.Contains("CONTROL: buttons   [Control]", scene.Screen());
 		scene.Tap("Control");
 		Assert.Equal(ControlType.ACCEL, TouchSteering.controlType);
+		Assert.Contains("CONTROL: accel   [Control]", scene.Screen());
 		Assert.Equal(GuiManager.Controls.WHEEL, GuiManager.Instance.controlType);
 	}
 

@@ -35,6 +35,11 @@ public class RideTests
 		Assert.False(GameplayManager.Instance.stearing);
 		Assert.Equal(1, PlayerPrefs.GetInt("nof_gameplays", 0));
 		Assert.Equal(700, LeaderBoards.Instance.TopScoreForLevel(LevelsManager.CurrentLevel));
+
+		// Worn-out tyres smoke in the flame colour.
+		TiresManager.Instance.tiresCondition = 0f;
+		scene.Wait(0.1f);
+		Assert.Equal(Color.red, TiresManager.Instance.particles.colorAnimation[0]);
 	}
 
 	[Fact]

@@ -9,8 +9,12 @@ public class StartUpTests
 		Play.Start(Play.Settings("truck_price", "250000", "score_scale", "0", "halloween", "True"));
 		Assert.True(ResourcesManager.ready);
 		Assert.Equal(200000, PlayerPrefs.GetInt("ResourcesData_truckPrice", 0));
+		Assert.True(ResourcesManager.first_inicialization);
+		Assert.True(ResourcesManager.ready_first_inicialization);
 
 		Scene scene = Play.Restart();
+		Assert.False(ResourcesManager.first_inicialization);
+		Assert.True(ResourcesManager.ready_first_inicialization);
 		Assert.Equal(200000, ResourcesData.truckPrice.value);
 		Assert.Equal(0.01f, ResourcesData.scoreScale.value);
 		Assert.True(ResourcesData.halloween.value);

@@ -31,8 +31,8 @@ public class TimeShiftTests
 		Assert.StartsWith("BULLET TIME: 5.", Line(scene, "Time Shift Text"));
 		TimeShiftSign sign = (TimeShiftSign)UnityEngine.Object.FindObjectOfType(typeof(TimeShiftSign));
 		Assert.Equal(1f - TimeControler.timeShift / 10f, sign.meshSpot.time, 3);
-		// The refill has started counting down its ten minutes.
-		Assert.Equal("10   [Refill Minutes]", Line(scene, "Refill Minutes"));
+		// The refill has started counting down its ten minutes: 9 whole minutes are left.
+		Assert.Equal("9   [Refill Minutes]", Line(scene, "Refill Minutes"));
 
 		scene.Tap("Time Shift");
 		scene.Wait(3f);

@@ -110,8 +110,10 @@ namespace UnityEngine
         public void AddTorque(Vector3 torque) { angularVelocity += torque * (Time.deltaTime / mass); }
     }
 
+    /// <summary>As the engine's, colorAnimation hands out a copy: a change counts once the array is set back.</summary>
     public class ParticleAnimator : Component
     {
-        public Color[] colorAnimation = { Color.white, Color.white, Color.white, Color.white, Color.white };
+        Color[] colors = { Color.white, Color.white, Color.white, Color.white, Color.white };
+        public Color[] colorAnimation { get { return (Color[])colors.Clone(); } set { colors = (Color[])value.Clone(); } }
     }
 }
