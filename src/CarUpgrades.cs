@@ -33,17 +33,17 @@ public class CarUpgrades : MonoBehaviour,
         // keeps its old value and nothing is shown.
         var savedId = carUpgrades[0].Load();
         var id = 0;
-        foreach (var car in carUpgrades)
+        foreach (var upgrade in carUpgrades)
         {
-            car.LoadPossesion();           
-            car.Hide();
+            upgrade.LoadPossesion();           
+            upgrade.Hide();
         }
-        foreach (var car in carUpgrades)
+        foreach (var upgrade in carUpgrades)
         {
-            if (car.id_prefs == savedId)
+            if (upgrade.id_prefs == savedId)
             {
                 currentId = id; 
-                car.Show();
+                upgrade.Show();
                 break;
             }
             id++;

@@ -29,13 +29,13 @@ public class ChangeCarpaint : MonoBehaviour, IItemsContainer
         // If no saved id_prefs matches, currentId keeps its previous value before SetMaterial.
         var saveId = carPaints[0].Load();
         var id = 0;
-        foreach (var car in carPaints)
+        foreach (var paint in carPaints)
         {
-            car.LoadPossesion();
+            paint.LoadPossesion();
         }
-        foreach (var car in carPaints)
+        foreach (var paint in carPaints)
         {
-            if (car.id_prefs == saveId)
+            if (paint.id_prefs == saveId)
             {
                 currentId = id;
                 break; 
@@ -63,9 +63,9 @@ public class ChangeCarpaint : MonoBehaviour, IItemsContainer
     }
 	
 	private void SetMaterial() {
-		foreach (GameObject gameObject in gfxObject_carpaint) {
+		foreach (GameObject gfx in gfxObject_carpaint) {
 			// Setting .material creates a per-renderer material instance.
-			gameObject.renderer.material = carPaints[currentId].material;
+			gfx.renderer.material = carPaints[currentId].material;
 		}
 	}
 

@@ -29,9 +29,9 @@ public class ChangeSpoiler : MonoBehaviour,
         // If no saved id matches, currentId stays unchanged.
         var savedId = spoilers[0].Load();
         var id = 0;
-        foreach (var car in spoilers)
+        foreach (var spoiler in spoilers)
         {
-            car.LoadPossesion();
+            spoiler.LoadPossesion();
         }
         foreach (var spoiler in spoilers)
         {

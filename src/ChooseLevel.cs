@@ -74,9 +74,9 @@ public class ChooseLevel : MonoBehaviour, Stuff.IDelegateForButton {
 		}
 	}
 
-	private void OnChooseLevel(Level obj){
+	private void OnChooseLevel(Level chosenLevel){
 		
-		if(obj == level){
+		if(chosenLevel == level){
 			border.marked = true;
 		}else{
 			border.marked = false;

@@ -15,14 +15,14 @@ public class EventDispatcherMainMenu : MonoBehaviour
     public static event EventHandler Show
     {
         [MethodImpl(MethodImplOptions.Synchronized)]
-        add { ef += value; }
+        add { showHandlers += value; }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        remove { ef -= value; }
+        remove { showHandlers -= value; }
     }
     public static event EventHandler Hide;
     public static event EventHandler Update;
 
-    static EventHandler ef;
+    static EventHandler showHandlers;
 
     public static EventDispatcherMainMenu Instance
     {
@@ -51,7 +51,7 @@ public class EventDispatcherMainMenu : MonoBehaviour
 			if (Hide != null) Hide(previousID);
 		}
 
-        if (ef != null) ef(id);
+        if (showHandlers != null) showHandlers(id);
 
         if (id < 100)
             previousID = id;

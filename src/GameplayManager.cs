@@ -36,7 +36,7 @@ public class GameplayManager : SingletonBehaviour<GameplayManager> {
 
 	public ContinueMenuControler summaryContinueMenu;
 
-	private float lastTime = 1;
+	private float savedTimeScale = 1;
 
 	public void DisableAll()
 	{
@@ -142,9 +142,9 @@ public class GameplayManager : SingletonBehaviour<GameplayManager> {
 		}
 		// Keeps the scale to restore on resume. A second pause would save 0.0004 here, and from
 		// then on resume falls back to 1.
-		if(lastTime != 0.0004f)
+		if(savedTimeScale != 0.0004f)
 		{
-			lastTime = Time.timeScale;
+			savedTimeScale = Time.timeScale;
 		}
 		// This near-zero value is also the marker that TurnOffPause checks.
 		Time.timeScale = 0.0004f;
@@ -159,9 +159,9 @@ public class GameplayManager : SingletonBehaviour<GameplayManager> {
 	{
 		UnityEngine.Debug.Log("+++ TurnOffPause(Boolean) : Void");
 		
-		if(lastTime != 0.0004f)
+		if(savedTimeScale != 0.0004f)
 		{
-			Time.timeScale = lastTime;
+			Time.timeScale = savedTimeScale;
 		}
 		else
 		{

@@ -84,9 +84,9 @@ public class MoreGamesFunkyButton : MonoBehaviour
     /// A failed download hides the button only while the session count is below the minimum.
     /// Otherwise the current state stays.
     /// </summary>
-    void OnDownloadedAction(bool state)
+    void OnDownloadedAction(bool downloaded)
     {
-        if(!state)
+        if(!downloaded)
         {
             if (GameSettings.NUMBER_OF_SESSIONS < ResourcesData.moreGamesButtonMinSession.value)
             {
@@ -241,11 +241,11 @@ public class MoreGamesFunkyButton : MonoBehaviour
 
         if (slide != current_slide)
         {
-            int _i = 0;
+            int index = 0;
             SlideShowObjects.ForEach(c =>
             {
-                c.gameObject.SetActive(_i == slide);
-                _i++;
+                c.gameObject.SetActive(index == slide);
+                index++;
             });
         }
 

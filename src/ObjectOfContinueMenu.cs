@@ -118,7 +118,7 @@ public class ObjectOfContinueMenu : MonoBehaviour
 
                     // Consumes the notification of every newly qualified season, not only the
                     // first.
-                    SingletonBehaviour<LevelsManager>.Instance.seasons.ForEach((obj) => { if (obj.NewQualification) { obj.ConsumeNotification_Qualification(); _SeasonQualificated = obj; } });
+                    SingletonBehaviour<LevelsManager>.Instance.seasons.ForEach((season) => { if (season.NewQualification) { season.ConsumeNotification_Qualification(); _SeasonQualificated = season; } });
 
                     if (_SeasonQualificated == null)
                         return false;

@@ -37,17 +37,16 @@ public class SalesAndPromoPopUps : MonoBehaviour
             return;
         }
         
-        int c;
-        c = ++WatchVideo.NumberOfVideoCashCounter;
+        int videoCashCount = ++WatchVideo.NumberOfVideoCashCounter;
 
-        if (c < ResourcesData.freeCashParmA.value)
+        if (videoCashCount < ResourcesData.freeCashParmA.value)
         {
-            PlayerPrefsX.SetBool("videoCashConsumed", (c % ResourcesData.freeCashParmB.value) != 0);
+            PlayerPrefsX.SetBool("videoCashConsumed", (videoCashCount % ResourcesData.freeCashParmB.value) != 0);
         }
 
         else
         {
-            PlayerPrefsX.SetBool("videoCashConsumed", (c % ResourcesData.freeCashParmC.value) != 0);
+            PlayerPrefsX.SetBool("videoCashConsumed", (videoCashCount % ResourcesData.freeCashParmC.value) != 0);
         }
 
 
@@ -71,8 +70,7 @@ public class SalesAndPromoPopUps : MonoBehaviour
         yield return new WaitForEndOfFrame();
         yield return new WaitForEndOfFrame();
 
-        int cV = WatchVideo.NumberOfVideoCashCounter;
-        Debug.LogWarning("Number Of Video Cash Counter: " + cV);
+        Debug.LogWarning("Number Of Video Cash Counter: " + WatchVideo.NumberOfVideoCashCounter);
 
         if(VideoAdsController.IsAnyVideoAvailable || (!ResourcesData.videoAccessChecking.value))
         {

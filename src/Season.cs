@@ -187,7 +187,7 @@ public class Season : MonoBehaviour, IComparable<Season>
 			
 			levels = HierarchyUtilities.GetListOfComponentsInChildren<Level>(this.gameObject);
 			levels.Sort();
-			levels.ForEach(i => i.season = this);
+			levels.ForEach(level => level.season = this);
 			
 			setuped = true;
 		}

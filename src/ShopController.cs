@@ -210,11 +210,11 @@ public class ShopController : SingletonBehaviour<ShopController>
           if (showDebug)
               Debug.Log("GPG received product: " + item.productId + " " + item.price);
 
-          foreach (var i in shopProducts.Values)
+          foreach (var product in shopProducts.Values)
           {
-              if (i.productId == item.productId)
+              if (product.productId == item.productId)
               {
-                  i.price = item.price;
+                  product.price = item.price;
                   found = true;
                   break;
               }

@@ -18,11 +18,11 @@ public class ShowBonus : MonoBehaviour {
         // removes it.
         UpdateBonusObjects += OnEnable;
 	    var isBonus = ShowBonus.IS_BONUS;
-	    foreach (var gameObject in objects_to_show_on_bonus)
-	        gameObject.SetActive(isBonus);
+	    foreach (var go in objects_to_show_on_bonus)
+	        go.SetActive(isBonus);
 
-        foreach (var gameObject in objects_to_hide_on_bonus)
-            gameObject.SetActive(!isBonus);
+        foreach (var go in objects_to_hide_on_bonus)
+            go.SetActive(!isBonus);
 	}
 
     void OnDisable()

@@ -14,24 +14,24 @@ public class TimeLeftForTimeShift : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{		
-		float num = TimeControler.TimeToRespawn;
+		float secondsLeft = TimeControler.TimeToRespawn;
 		
 		// Whole minutes, so 90 seconds shows 1 while seconds show 30.
-		min.text = ((int)(num/60.0f)).ToString("F0");
-		int value = ((int)num)%60;
-		if (value == 1) {
+		min.text = ((int)(secondsLeft/60.0f)).ToString("F0");
+		int seconds = ((int)secondsLeft)%60;
+		if (seconds == 1) {
 			sec.text = "0 1";
 		}
-		else if (value < 10) {
-			sec.text = "0" + value.ToString("F0");
+		else if (seconds < 10) {
+			sec.text = "0" + seconds.ToString("F0");
 		}
-		else if (value < 20) {
-			sec.text = " " + value.ToString("F0");
+		else if (seconds < 20) {
+			sec.text = " " + seconds.ToString("F0");
 		}
 		else 
-			sec.text = value.ToString("F0");
+			sec.text = seconds.ToString("F0");
 		
 		// Colon blinks: hidden on even seconds, shown on odd ones.
-		vibrator.text = value % 2 ==0 ? " " : ":";
+		vibrator.text = seconds % 2 ==0 ? " " : ":";
 	}
 }

@@ -43,13 +43,13 @@ public class carStat
     /// One delegate slot per CarStatEnum value, indexed by the enum's integer value.
     /// </summary>
     public static UpdateStatHandler[] UpdateStat = new UpdateStatHandler[8];
-    public static void UpdateStatHandler_Add(UpdateStatHandler obj, CarStatEnum type)
+    public static void UpdateStatHandler_Add(UpdateStatHandler handler, CarStatEnum type)
     {
-        UpdateStat[(int)type] += obj;
+        UpdateStat[(int)type] += handler;
     }
-    public static void UpdateStatHandler_Minus(UpdateStatHandler obj, CarStatEnum type)
+    public static void UpdateStatHandler_Minus(UpdateStatHandler handler, CarStatEnum type)
     {
-        UpdateStat[(int)type] -= obj;
+        UpdateStat[(int)type] -= handler;
     }
 	
     /// <summary>
@@ -107,9 +107,9 @@ public class carStat
 		}
 	}
 	
-	public string ToString(string type)
+	public string ToString(string format)
 	{
-		return absoluteValue.ToString(type);
+		return absoluteValue.ToString(format);
 	}
 	
     /// <summary>

@@ -10,17 +10,17 @@ namespace Stuff
         /// </summary>
         public static GameObject CopyObjectAsMeshRenderer(GameObject obj)
         {
-            GameObject goin = new GameObject(obj.name + "copy");
-            goin.transform.parent = obj.transform.parent;
-            goin.transform.localPosition = obj.transform.localPosition;
-            goin.transform.localRotation = obj.transform.localRotation;
-            goin.transform.localScale = obj.transform.localScale;
-            goin.AddComponent<MeshFilter>();
-            goin.GetComponent<MeshFilter>().mesh = obj.GetComponent<MeshFilter>().mesh;
-            goin.AddComponent<MeshRenderer>();
+            GameObject copy = new GameObject(obj.name + "copy");
+            copy.transform.parent = obj.transform.parent;
+            copy.transform.localPosition = obj.transform.localPosition;
+            copy.transform.localRotation = obj.transform.localRotation;
+            copy.transform.localScale = obj.transform.localScale;
+            copy.AddComponent<MeshFilter>();
+            copy.GetComponent<MeshFilter>().mesh = obj.GetComponent<MeshFilter>().mesh;
+            copy.AddComponent<MeshRenderer>();
             // Reading .material gives the copy its own material instance rather than a shared one.
-            goin.GetComponent<MeshRenderer>().renderer.material = obj.GetComponent<MeshRenderer>().renderer.material;
-            return goin;
+            copy.GetComponent<MeshRenderer>().renderer.material = obj.GetComponent<MeshRenderer>().renderer.material;
+            return copy;
         }
 	}
 }

@@ -89,9 +89,9 @@ namespace Stuff
 			public RandomFromFrequencyDistribution(params float[] args)
 			{
 				distribution = args;
-				float temp = 0;
-				foreach(float f in args)temp+=f;
-				for (int i=0; i<args.Length; i++) args[i] /= temp;
+				float sum = 0;
+				foreach(float f in args)sum+=f;
+				for (int i=0; i<args.Length; i++) args[i] /= sum;
 			}
 			/// <summary>
 			/// Returns index i with probability distribution[i], e.g. {1,3} gives 0 for a quarter
@@ -103,10 +103,10 @@ namespace Stuff
 					int length = distribution.Length;
 					float val = UnityEngine.Random.value;
 					
-					float glob = 0;
+					float cumulative = 0;
 					for(; i<length; i++){
-						if (val < distribution[i] + glob)  return i;
-						glob+=distribution[i];
+						if (val < distribution[i] + cumulative)  return i;
+						cumulative+=distribution[i];
 					}
 					return 0;
 				}
