@@ -25,7 +25,6 @@ public class CarsContainer : SingletonBehaviour<CarsContainer>, IItemsContainer
     public void LoadCarThatPlayerOwn()
     {
         var savedId = cars[0].Load();
-        var id = 0;
         foreach (var car in cars)
         {
             car.LoadPossesion();
@@ -50,7 +49,6 @@ public class CarsContainer : SingletonBehaviour<CarsContainer>, IItemsContainer
                 id_current = car.id_menu;
                 break;
             }
-            id++;
         }
     }
 

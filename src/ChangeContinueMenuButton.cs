@@ -20,7 +20,7 @@ public class ChangeContinueMenuButton : MenuButton
     private void GetContinueMenuControlerFromParents()
     {
          // Needs a CameraMenuParametrs among the parents; its controller is used.
-         continueMenuControler = (gameObject.Get_From_Parents<CameraMenuParametrs>() as CameraMenuParametrs).continueMenuControler;
+         continueMenuControler = gameObject.Get_From_Parents<CameraMenuParametrs>().continueMenuControler;
     }
     
     public override void OnTouch()

@@ -11,8 +11,7 @@ public class GUIPositionController : MonoBehaviour {
 		targetP+=parent.transform.forward;
 		transform.position=targetP;
 		
-		HudElementController[] cControllers = GetComponentsInChildren<HudElementController>();
-		foreach(HudElementController c in cControllers){
+		foreach(HudElementController c in GetComponentsInChildren<HudElementController>()){
 			c.UpdateElement();
 		}
 		SetControllerPosition();//Update pozitionu

@@ -134,8 +134,7 @@ public class GameplayManager : SingletonBehaviour<GameplayManager> {
 	{
 		Adunion4Unity.Instance.ShowFullScreenAd ("11");
 		// With no ride running, pausing only resumes instead.
-		bool notPause = gameplayOn ==false;
-		if(notPause)
+		if(!gameplayOn)
 		{
 			TurnOffPause();
 			return;

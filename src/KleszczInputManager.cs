@@ -169,14 +169,8 @@ public class KleszczInputManager : MonoBehaviour {
     /// </summary>
     private void UpdateSwipeEnd(Vector3 endSwipePosition)
     {
-        float endX =endSwipePosition.x;
-        float endY =endSwipePosition.y;
-
-        float begX = begSwipePosition.x;
-        float begY = begSwipePosition.y;
-
-        float deltaX = endX - begX;
-        float deltaY = endY - begY;
+        float deltaX = endSwipePosition.x - begSwipePosition.x;
+        float deltaY = endSwipePosition.y - begSwipePosition.y;
         if (Mathf.Abs(deltaX) >= swipeTreshholdX)
         {
             if (deltaX > 0)
@@ -220,9 +214,7 @@ public class KleszczInputManager : MonoBehaviour {
 	        if (Physics.Raycast(ray, out rh, 500f, layermask) )
 	        {
 	            tchs = new Touchable[1];
-	            GameObject go = rh.transform.gameObject;
-	
-	            tch = go.GetComponent<Touchable>();
+	            tch = rh.transform.gameObject.GetComponent<Touchable>();
 	            tchs[0] = tch;
 				tch.point = rh.point;
 	            return tchs;

@@ -65,7 +65,6 @@ public class ModeChoose : MenuButton {
 				c.TurnOn();
 		}
 		
-		ChooseLevel[] buttons = FindObjectsOfType(typeof(ChooseLevel)) as ChooseLevel[];
 		EventDispatcherMainMenu.Instance.OnShow(666); 
 	}
 	

@@ -36,8 +36,6 @@ public class ModeSwap : MenuButton {
 		IterId();
 		SetText();
 		
-		ChooseLevel[] buttons = FindObjectsOfType(typeof(ChooseLevel)) as ChooseLevel[];
-		
 		EventDispatcherMainMenu.Instance.OnShow(666); 
 		
 	}

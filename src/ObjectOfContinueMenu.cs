@@ -156,7 +156,7 @@ public class ObjectOfContinueMenu : MonoBehaviour
         {
             // Looked up on first use and cached.
             if (_continueMenuControler == null)
-                _continueMenuControler = gameObject.Get_From_Brotherhood<ContinueMenuControler>() as ContinueMenuControler;
+                _continueMenuControler = gameObject.Get_From_Brotherhood<ContinueMenuControler>();
 
             return _continueMenuControler;
         }

@@ -112,8 +112,7 @@ public class PlayerItem : IBuyable, ISaveLoad, IComparable<PlayerItem>
 
     public int Load()
     {
-        int load = PlayerPrefs.GetInt(playerPreffsString, id_prefs_default);
-        return load;
+        return PlayerPrefs.GetInt(playerPreffsString, id_prefs_default);
     }
 
     public virtual void OnPurchase()

@@ -85,8 +85,7 @@ public class ResourcesManager : ResourcesData
 				Debug.Log("Remote Data Manager ERROR: " + www.error);
 		}
 		else {
-			object rawResult = MiniJSON.Json.Deserialize(www.text);
-			var result = rawResult as System.Collections.Generic.Dictionary<string, object>;
+			var result = MiniJSON.Json.Deserialize(www.text) as System.Collections.Generic.Dictionary<string, object>;
 			
 			if (result != null && result.ContainsKey("defaults")) {
 				var data = DeserializeDefaults((System.Collections.Generic.List<object>)result["defaults"]);

@@ -16,7 +16,7 @@ public class SuspensionTest : MenuButton
         
         // Pushes the car up only while it sits below 0.1 local height.
         if (CurrentCar.transform.localPosition.y < 0.1f) {
-            CurrentCar.transform.rigidbody.AddForce(CurrentCar.transform.transform.up * 170000);
+            CurrentCar.transform.rigidbody.AddForce(CurrentCar.transform.up * 170000);
         }
     }
 }

@@ -35,12 +35,12 @@ public class SwapControls : MenuButton
 	public void SetText() {
 		GetComponent<TextSwap>().Swap(controlStrings[id]);
 		
-		if (id == 0)  {
+		if (id == (int)GuiManager.Controls.WHEEL)  {
 			wheel.gameObject.SetActive(true);
 			buttons.gameObject.SetActive(false);
 			GuiManager.Instance.SetWheelControls();
 		}
-		else if (id == 1) {
+		else if (id == (int)GuiManager.Controls.BUTTONS) {
 			wheel.gameObject.SetActive(false);
 			buttons.gameObject.SetActive(true);
 			GuiManager.Instance.SetButtonControls();

@@ -15,7 +15,6 @@ public class SwipeCarsRotationInGarage : MenuButton
 	public override void OnHold(Vector3 position)
 	{
 		Vector3 v = point - LastPositionVector;
-		v.x = v.x;
 		v.z = 0;
 		v.y = 0;
 		MoveVector = v;

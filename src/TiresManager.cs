@@ -30,8 +30,7 @@ public class TiresManager : SingletonBehaviour<TiresManager>
 	public void Use(float friction)
 	{	
 		// Clamped to 0..1; at friction 1 new tyres wear out in about 300 seconds.
-		float result = Mathf.Clamp01( tiresCondition - friction*Time.deltaTime*0.0033f );
-		tiresCondition = result;
+		tiresCondition = Mathf.Clamp01( tiresCondition - friction*Time.deltaTime*0.0033f );
 	}
 	
 	void Update() {

@@ -149,7 +149,7 @@ public class TouchSteering : SingletonBehaviour<TouchSteering> {
 	}
 
 	void ComputeStearValue(Vector3 point){
-        this.steering = true;
+        steering = true;
 		Vector3 middle = (arrowMax.position+arrowMin.position)*0.5f;
 		float multiplier = 0;
 		// +1 when nearer arrowMax, -1 when nearer arrowMin or equally far.
@@ -157,8 +157,8 @@ public class TouchSteering : SingletonBehaviour<TouchSteering> {
 		float dist = Vector3.Distance(arrowMin.position , middle);
 		
 		// dist is half the arrow span, so each end reads as ±1.
-		float steering = (Vector3.Distance(point,middle)*multiplier)/dist;
-        float finalVal = Mathf.Clamp(steering, -1f, 1f) * 1f;
+		float offset = (Vector3.Distance(point,middle)*multiplier)/dist;
+        float finalVal = Mathf.Clamp(offset, -1f, 1f) * 1f;
         // The fourth power keeps small deflections gentle: halfway gives 0.0625.
         finalVal = multiplier * Mathf.Pow(Mathf.Abs(finalVal), 4);
 		buttonSteerValue = finalVal;
