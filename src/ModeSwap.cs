@@ -8,7 +8,7 @@ public class ModeSwap : MenuButton {
 	void Start () {
 		// Needs at least one entry in modesStrings, or indexing throws.
 		GetComponent<TextSwap>().Swap(modesStrings[id]);
-		GetId();
+		ResetId();
 		SetText();
 	}
 	void Update () {
@@ -20,7 +20,7 @@ public class ModeSwap : MenuButton {
 		id = (id +1) % modesStrings.Length;
 	}
 	
-	public int GetId()
+	public int ResetId()
 	{
 		return id = 0;
 	}
